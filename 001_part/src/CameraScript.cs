@@ -4,6 +4,10 @@ using UnityEngine;
 [Serializable]
 public partial class CameraScript : MonoBehaviour
 {
+	public float senstivity;
+	private float xAngle, yAngle, xAngTemp, yAngTemp;
+	private Vector2 firstpoint, secondpoint;
+	
 	public CameraScript()
 	{
 		senstivity = 0.5f;
@@ -11,8 +15,8 @@ public partial class CameraScript : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		xAngle = this.transform.localEulerAngles.x;
-		yAngle = this.transform.localEulerAngles.y;
+		xAngle = this.transform.localEulerAngles.y;
+		yAngle = this.transform.localEulerAngles.x;
 		// Euler takes pitch first, so yAngle (vertical drag) feeds the x axis and xAngle the y
 		// axis.
 		this.transform.rotation = Quaternion.Euler(yAngle,xAngle,0);

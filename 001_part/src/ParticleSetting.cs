@@ -4,6 +4,12 @@ using UnityEngine;
 [Serializable]
 public partial class ParticleSetting : MonoBehaviour
 {
+	public float LightIntensityMult, LifeTime;
+	private float timetemp;
+	public Vector3 PositionOffset;
+	public bool RandomRotation;
+	public GameObject SpawnEnd;
+	
 	public ParticleSetting()
 	{
 		// Negative, so any attached light loses half a unit of intensity per second.
