@@ -24,19 +24,16 @@ public partial class ParticleSetting : MonoBehaviour
 		this.gameObject.transform.position = this.gameObject.transform.position + PositionOffset;
 		if(RandomRotation)
 		{
-			float tempX = UnityEngine.Random.rotation.x;
 			Quaternion rotX = this.gameObject.transform.rotation;
 			// Overwrites only the raw quaternion component, not an Euler angle; each axis draws a
 			// fresh random rotation.
-			rotX.x = tempX;
+			rotX.x = UnityEngine.Random.rotation.x;
 			this.gameObject.transform.rotation = rotX;
-			float tempY = UnityEngine.Random.rotation.y;
 			Quaternion rotY = this.gameObject.transform.rotation;
-			rotY.y = tempY;
+			rotY.y = UnityEngine.Random.rotation.y;
 			this.gameObject.transform.rotation = rotY;
-			float tempZ = UnityEngine.Random.rotation.z;
 			Quaternion rotZ = this.gameObject.transform.rotation;
-			rotZ.z = tempZ;
+			rotZ.z = UnityEngine.Random.rotation.z;
 			this.gameObject.transform.rotation = rotZ;
 		}
 	}
@@ -49,7 +46,7 @@ public partial class ParticleSetting : MonoBehaviour
 		{
 			if(SpawnEnd)
 			{
-				GameObject spawnEnd = (GameObject)UnityEngine.Object.Instantiate(SpawnEnd, this.transform.position, this.transform.rotation);
+				UnityEngine.Object.Instantiate(SpawnEnd, this.transform.position, this.transform.rotation);
 			}
 			UnityEngine.Object.Destroy(this.gameObject);
 		}
